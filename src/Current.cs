@@ -1,0 +1,5 @@
+/// <summary>
+/// Empty internal class; it has no members to maintain.
+/// </summary>
+internal class Current {
+}
