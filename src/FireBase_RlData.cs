@@ -69,7 +69,7 @@ public class FireBase_RLData : MonoBehaviour
             // Hours wrap every 60 hours (216000 s); 7200 s shows 02.
             string hours = Mathf.Floor(time%216000 / 3600).ToString("00");
             string minutes = Mathf.Floor((time%3600/60)).ToString("00");
-            string seconds = (time % 60).ToString("00");
+            string seconds = Mathf.Floor(time % 60).ToString("00");
             Time_Val.text = hours + ":" + minutes + ":" + seconds;
             switch_button.color = Color.green;
             Menu_switch.text = ("ON");
@@ -96,7 +96,7 @@ public class FireBase_RLData : MonoBehaviour
     public void Sp_I_Val() {
         if (Sp_Voltage.text != string.Empty) {
         Voltage = float.Parse(Sp_Voltage.text);
-        Cost = float.Parse(Cp_it.text);
+        per_unitCost = float.Parse(Cp_it.text);
         Home_BT.SetActive(true);
         Destroy(Pop_Up);
         }
