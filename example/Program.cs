@@ -7,11 +7,10 @@ using UnityEngine.UI;
 var meter = new FireBase_RLData
 {
     Voltage_Val = new(), Current_Val = new(), Power_Val = new(), Energy_Val = new(), Cost_Val = new(), Time_Val = new(),
-    switch_button = new(), Menu_switch = new(), Sp_Voltage = new(), Cp_it = new(), Error_Val_Ent = new(), Home_BT = new(), Pop_Up = new()
+    switch_button = new(), Menu_switch = new(), Sp_Voltage = new() { text = args[0] }, Cp_it = new() { text = args[1] },
+    Error_Val_Ent = new(), Home_BT = new(), Pop_Up = new()
 };
 meter.Home_BT.SetActive(false);
-meter.Sp_Voltage.text = args[0];
-meter.Cp_it.text = args[1];
 meter.Sp_I_Val();
 Console.WriteLine($"Popup: \"{meter.Error_Val_Ent.text}\" home button {meter.Home_BT.activeSelf} popup {meter.Pop_Up.activeSelf}");
 if (meter.Pop_Up.activeSelf) return;
@@ -20,8 +19,6 @@ string menu = null, current = null;
 var database = FirebaseDatabase.DefaultInstance;
 database.GetReference("MeasuredData/Menu").ValueChanged += (sender, e) => menu = e.Snapshot.GetRawJsonValue();
 database.GetReference("MeasuredData/Current").ValueChanged += (sender, e) => current = e.Snapshot.GetRawJsonValue();
-meter.Update();
-Console.WriteLine($"Switch: {meter.Menu_switch.text}");
 meter.Click();
 await database.GetReference("MeasuredData/Current").SetRawJsonValueAsync(args[2]);
 Time.unscaledDeltaTime = 1;

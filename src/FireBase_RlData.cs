@@ -27,6 +27,7 @@ public class FireBase_RLData : MonoBehaviour
     public Text Error_Val_Ent;
     public GameObject Home_BT;
     public GameObject Pop_Up;
+    DatabaseReference Current_Ref;
 
     void Start()
     {
@@ -45,8 +46,9 @@ public class FireBase_RLData : MonoBehaviour
 
             // Removing before adding keeps exactly one ValueChanged handler attached, even though
             // this line runs every frame.
-            Firebase.Database.FirebaseDatabase.DefaultInstance.GetReference("MeasuredData/Current").ValueChanged -= FireBase_RLData_ValueChanged;
-            Firebase.Database.FirebaseDatabase.DefaultInstance.GetReference("MeasuredData/Current").ValueChanged += FireBase_RLData_ValueChanged;
+            Current_Ref ??= Firebase.Database.FirebaseDatabase.DefaultInstance.GetReference("MeasuredData/Current");
+            Current_Ref.ValueChanged -= FireBase_RLData_ValueChanged;
+            Current_Ref.ValueChanged += FireBase_RLData_ValueChanged;
 
             // Unscaled time keeps the elapsed timer running even when Time.timeScale is zero.
             time += Time.unscaledDeltaTime;
@@ -57,7 +59,7 @@ public class FireBase_RLData : MonoBehaviour
 
             // Watts times seconds divided by 3,600,000 gives kWh; for example 230 W for 3600 s is
             // 0.23 kWh.
-            Energy = Power * time / 3600000;
+            Energy += Power * Time.unscaledDeltaTime / 3600000;
             Voltage_Val.text = (Voltage.ToString() + " Volts");
 
             // Rounding to whole kWh means cost stays zero until about 0.5 kWh has been used.
@@ -77,8 +79,8 @@ public class FireBase_RLData : MonoBehaviour
         }
         else
         {
-            // Switching off resets elapsed time and writes a zero current back.
-            time = 0f;
+            // Switching off resets elapsed time and energy and writes a zero current back.
+            time = Energy = 0f;
             switch_button.color = Color.red;
             Menu_switch.text = ("OFF");
             Firebase.Database.FirebaseDatabase.DefaultInstance.GetReference("MeasuredData/Menu").SetRawJsonValueAsync("false");
@@ -115,7 +117,7 @@ public class FireBase_RLData : MonoBehaviour
         }
         // The raw JSON is shown as the current text and also parsed as a float.
         I = e.Snapshot.GetRawJsonValue();
-        Current = float.Parse(I);
+        Current = float.Parse(I, System.Globalization.CultureInfo.InvariantCulture);
     }
 
 }

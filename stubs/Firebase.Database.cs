@@ -43,13 +43,7 @@ namespace Firebase.Database
         public DataSnapshot Snapshot => snapshot;
     }
 
-    public class DatabaseError
-    {
-        public string Message { get; }
-    }
+    public class DatabaseError { public string Message { get; } }
 
-    public class DataSnapshot(string json)
-    {
-        public string GetRawJsonValue() => json;
-    }
+    public class DataSnapshot(string json) { public string GetRawJsonValue() => json; }
 }

@@ -3,10 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-    public class MonoBehaviour
-    {
-        public static void Destroy(GameObject obj) => obj.SetActive(false);
-    }
+    public class MonoBehaviour { public static void Destroy(GameObject obj) => obj.SetActive(false); }
 
     public class GameObject
     {
@@ -20,10 +17,7 @@ namespace UnityEngine
         public static Color green => new(0, 1, 0, 1);
     }
 
-    public static class Time
-    {
-        public static float unscaledDeltaTime { get; set; }
-    }
+    public static class Time { public static float unscaledDeltaTime { get; set; } }
 
     public static class Mathf
     {
@@ -31,10 +25,7 @@ namespace UnityEngine
         public static float Floor(float f) => (float)Math.Floor(f);
     }
 
-    public static class Debug
-    {
-        public static void LogError(object message) => Console.Error.WriteLine(message);
-    }
+    public static class Debug { public static void LogError(object message) => Console.Error.WriteLine(message); }
 }
 
 namespace UnityEngine.UI

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Firebase.Database;
 using UnityEngine;
 using UnityEngine.UI;
@@ -27,7 +28,6 @@ public class ScriptTests
 
     static void RunOneFrame(FireBase_RLData meter, string current, float seconds)
     {
-        meter.Click();
         FirebaseDatabase.DefaultInstance.GetReference("MeasuredData/Current").SetRawJsonValueAsync(current);
         Time.unscaledDeltaTime = seconds;
         meter.Update();
@@ -49,6 +49,7 @@ public class ScriptTests
         var meter = Screen("250", "8000");
         Assert.True(meter.Home_BT.activeSelf);
         Assert.False(meter.Pop_Up.activeSelf);
+        meter.Click();
         RunOneFrame(meter, "4", 3600);
         Assert.Equal("250 Volts", meter.Voltage_Val.text);
         Assert.Equal("1000 Watts", meter.Power_Val.text);
@@ -67,12 +68,16 @@ public class ScriptTests
     [Fact]
     public void MeterShowsTheMeasuredCurrentThenSwitchesOff()
     {
+        CultureInfo.CurrentCulture = new("de-DE");
         var meter = Screen("230", "8000");
-        RunOneFrame(meter, "4", 3599.6f);
+        meter.Click();
+        RunOneFrame(meter, "4.5", 3599.6f);
         Assert.Equal("true", Read("MeasuredData/Menu"));
-        Assert.Equal(new[] { "4 A", "920 Watts", "1 kWh", "8", "00:59:59", "ON" },
+        Assert.Equal(new[] { "4.5 A", "1035 Watts", "1 kWh", "8", "00:59:59", "ON" },
             new[] { meter.Current_Val.text, meter.Power_Val.text, meter.Energy_Val.text, meter.Cost_Val.text, meter.Time_Val.text, meter.Menu_switch.text });
         Assert.Equal(Color.green, meter.switch_button.color);
+        RunOneFrame(meter, "0", 1);
+        Assert.Equal("1 kWh", meter.Energy_Val.text);
         meter.Click();
         meter.Update();
         Assert.Equal(("OFF", 0f), (meter.Menu_switch.text, meter.time));
